@@ -1,0 +1,23 @@
+using System.Windows;
+
+namespace Monster.Controllers.UserControls
+{
+    /// <summary>
+    /// Takes focus each time it becomes visible, and the base class then selects all of its text.
+    /// </summary>
+    public class AutoFocusTextBox : AutoSelectTextBox
+    {
+        public AutoFocusTextBox() : base()
+        {
+            IsVisibleChanged += AutoSelectTextBox_IsVisibleChanged;
+        }
+
+        private void AutoSelectTextBox_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            if(IsVisible)
+            {
+                Focus();
+            }
+        }
+    }
+}

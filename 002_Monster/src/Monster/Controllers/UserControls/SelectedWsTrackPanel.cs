@@ -1,0 +1,26 @@
+using System.Windows;
+
+namespace Monster.Controllers.UserControls
+{
+    /// <summary>
+    /// Panel for the selected workspace track; it forwards only the mouse wheel to its model.
+    /// </summary>
+    public class SelectedWsTrackPanel : BaseControl
+    {
+        public SelectedWsTrackPanel()
+        {
+            this.DataContextChanged += MixerTrack_DataContextChanged;
+            this.SetStyleAndDataContext("selected_ws_track_panel");
+        }
+
+        private void MixerTrack_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            if (e.NewValue is IModel controller)
+            {
+                controller.Control = this;
+                // Added again on each new context and never removed.
+                this.MouseWheel += controller.MouseWheel;
+            }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows;
+using Monster.Controllers.UserControls;
+
+namespace Monster.Controllers
+{
+    /// <summary>
+    /// Dialog over its owner; data is handed on to the model factory.
+    /// </summary>
+    public class WishViewDialog : BaseCommunityWindow
+    {
+        public WishViewDialog(object data) : base()
+        {
+            WindowStartupLocation = WindowStartupLocation.CenterOwner;
+            this.SetStyleAndDataContext("resCommunity_WishViewDialog", data);
+        }
+    }
+}
