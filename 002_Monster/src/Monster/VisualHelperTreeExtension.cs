@@ -54,7 +54,7 @@ namespace Monster
         /// Depth-first: each child is tested before its own subtree, and the first match in that
         /// order wins. A T with another name is still searched below. A null obj gives null.
         /// </summary>
-        internal static T GetChildByName<T>(this DependencyObject obj, string elementName) where T : FrameworkElement
+        internal static T GetChildByName<T>(this DependencyObject obj, string elementName = null) where T : FrameworkElement
         {
             if (obj == null) return null;
             DependencyObject childObj = null;

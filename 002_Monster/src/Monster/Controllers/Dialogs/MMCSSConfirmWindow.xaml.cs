@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Microsoft.Win32;
-using Monster.Services;
 using System.Diagnostics;
 using System.ComponentModel;
 

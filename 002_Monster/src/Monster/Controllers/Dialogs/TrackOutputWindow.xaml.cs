@@ -1,6 +1,4 @@
-using Monster.Controllers.Extends;
 using Monster.Controllers.UserControls;
-using Monster.Services;
 using System.Windows;
 using System.Windows.Controls;
 using Way.Lib;

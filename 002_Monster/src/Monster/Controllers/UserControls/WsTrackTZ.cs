@@ -1,5 +1,3 @@
-using Monster.Controllers.Extends;
-using Monster.Services;
 using System.Windows;
 using System.Windows.Controls;
 using Way.Lib;
