@@ -30,11 +30,15 @@ namespace Tests
             writer.Write(dataSize);
             for (int i = 0; i < samples; i++)
             {
-                var value = (short)(Amplitude * short.MaxValue * Math.Sin(2 * Math.PI * Frequency * i / sampleRate));
                 for (int c = 0; c < channels; c++)
-                    writer.Write(value);
+                    writer.Write(Sample(sampleRate, i));
             }
             return stream.ToArray();
+        }
+
+        public static short Sample(int sampleRate, int index)
+        {
+            return (short)(Amplitude * short.MaxValue * Math.Sin(2 * Math.PI * Frequency * index / sampleRate));
         }
     }
 }

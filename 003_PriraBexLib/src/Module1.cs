@@ -27,13 +27,55 @@ namespace PriraBexLib
         public static extern void swr_free(SwrContext** s);
 
         [DllImport(avutil)]
+        public static extern void* av_malloc(nuint size);
+        [DllImport(avutil)]
         public static extern void av_free(void* ptr);
-        [DllImport(avcodec)]
-        public static extern void avcodec_free_context(AVCodecContext** avctx);
+        [DllImport(avutil)]
+        public static extern int av_strerror(int errnum, byte* errbuf, nuint errbuf_size);
+        [DllImport(avutil)]
+        public static extern void av_channel_layout_default(AVChannelLayout* ch_layout, int nb_channels);
+
         [DllImport(avformat)]
-        public static extern void avformat_close_input(AVFormatContext** s);
+        public static extern AVIOContext* avio_alloc_context(byte* buffer, int buffer_size, int write_flag, void* opaque,
+            delegate* unmanaged<void*, byte*, int, int> read_packet, delegate* unmanaged<void*, byte*, int, int> write_packet,
+            delegate* unmanaged<void*, long, int, long> seek);
         [DllImport(avformat)]
         public static extern void avio_context_free(AVIOContext** s);
+        [DllImport(avformat)]
+        public static extern AVFormatContext* avformat_alloc_context();
+        [DllImport(avformat)]
+        public static extern int avformat_open_input(AVFormatContext** ps, byte* url, void* fmt, void** options);
+        [DllImport(avformat)]
+        public static extern int avformat_find_stream_info(AVFormatContext* ic, void** options);
+        [DllImport(avformat)]
+        public static extern int av_read_frame(AVFormatContext* s, AVPacket* pkt);
+        [DllImport(avformat)]
+        public static extern int av_seek_frame(AVFormatContext* s, int stream_index, long timestamp, int flags);
+        [DllImport(avformat)]
+        public static extern void avformat_close_input(AVFormatContext** s);
+
+        [DllImport(avcodec)]
+        public static extern AVCodec* avcodec_find_decoder(int id);
+        [DllImport(avcodec)]
+        public static extern AVCodecContext* avcodec_alloc_context3(AVCodec* codec);
+        [DllImport(avcodec)]
+        public static extern int avcodec_parameters_to_context(AVCodecContext* codec, AVCodecParameters* par);
+        [DllImport(avcodec)]
+        public static extern int avcodec_open2(AVCodecContext* avctx, AVCodec* codec, void** options);
+        [DllImport(avcodec)]
+        public static extern int avcodec_send_packet(AVCodecContext* avctx, AVPacket* avpkt);
+        [DllImport(avcodec)]
+        public static extern int avcodec_receive_frame(AVCodecContext* avctx, AVFrame* frame);
+        [DllImport(avcodec)]
+        public static extern void avcodec_flush_buffers(AVCodecContext* avctx);
+        [DllImport(avcodec)]
+        public static extern void avcodec_free_context(AVCodecContext** avctx);
+        [DllImport(avcodec)]
+        public static extern AVPacket* av_packet_alloc();
+        [DllImport(avcodec)]
+        public static extern void av_packet_unref(AVPacket* pkt);
+        [DllImport(avcodec)]
+        public static extern void av_packet_free(AVPacket** pkt);
 
         /// <summary>
         /// Moves the handle's position; whence is the move method (0 begin, 1 current, 2 end).
