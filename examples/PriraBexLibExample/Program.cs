@@ -5,7 +5,8 @@ namespace PriraBexLibExample
 {
     /// <summary>
     /// Prints an audio file's formats, then decodes it while resampling each chunk to 48000 Hz
-    /// stereo float, printing the progress and the total of samples written.
+    /// stereo float, printing the progress and the total of samples written. A VST3 module given as
+    /// the second argument has its classes listed.
     /// </summary>
     class Program
     {
@@ -42,6 +43,11 @@ namespace PriraBexLibExample
                 reader.Decode();
                 foreach (var resampler in resamplers)
                     resampler.Dispose();
+            }
+            if (args.Length > 1)
+            {
+                foreach (var info in new VST3Reader(args[1]).Classes)
+                    Console.WriteLine($"Class {info.Name}: {info.Vendor}, {info.Version}, {info.SubCategorie}, {info.ClassId}");
             }
         }
     }
