@@ -177,7 +177,7 @@ namespace Monster
 
                 PathGeometry pGeometry = new PathGeometry();
                 PathFigure pFigure = new PathFigure();
-                pFigure.StartPoint = new Point(this.ActualWidth / 2, this.ActualWidth / 2);
+                pFigure.StartPoint = new Point(x, y);
                 pFigure.IsClosed = true;
 
                 pFigure.Segments.Add(new LineSegment(new Point(pe, pe2), false));
