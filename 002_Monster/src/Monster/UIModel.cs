@@ -85,9 +85,9 @@ namespace Monster
                     {
                         if (str.StartsWith("i"))
                         {
-                            // Example: "10" at 0.26 gives 2.6, which truncates to 2.0; "3" gives
-                            // 0.78, which becomes 1.0.
-                            return (double)getIntValue(Convert.ToDouble(str.Substring(1)) * scale);
+                            // Rounds first, as the other branches do: "i10" at 0.26 gives 2.6,
+                            // which rounds to 3.0.
+                            return (double)getIntValue(Convert.ToInt32(Convert.ToDouble(str.Substring(1)) * scale));
                         }
                         else
                         {
