@@ -12,7 +12,7 @@ namespace FileTagReader {
         static void Main(string[] args) {
             try {
                 // With no argument, this throws and the catch prints an "err:" line.
-                string path = args[0];
+                string path = Path.GetFullPath(args[0]);
                 Shell32.Folder SH_FOLDER = new Shell32.Shell().NameSpace(Path.GetDirectoryName(path));
                 Shell32.FolderItem SH_ITEM = SH_FOLDER.ParseName(Path.GetFileName(path));
 
