@@ -37,9 +37,16 @@ namespace PriraBexLib
             }
         }
 
+        /// <summary>
+        /// Returns the low 32 bits of the size; lpFileSizeHigh, when not null, points to a DWORD
+        /// that gets the high 32 bits.
+        /// </summary>
         public static long GetFileSize(void* hFile, long lpFileSizeHigh)
         {
-            return Stream(hFile).Length;
+            long length = Stream(hFile).Length;
+            if (lpFileSizeHigh != 0)
+                *(uint*)lpFileSizeHigh = (uint)(length >> 32);
+            return (uint)length;
         }
 
         public static int ReadFile(void* hFile, void* lpBuffer, uint nNumberOfBytesToRead, uint* lpNumberOfBytesRead, void* lpOverlapped)

@@ -37,6 +37,32 @@ namespace Tests
         }
 
         [Fact]
+        public void SizesAFileOverFourGiB()
+        {
+            var path = Path.GetTempFileName();
+            try
+            {
+                // A sparse file: the size is set, nothing is written.
+                using (var stream = File.OpenWrite(path))
+                {
+                    stream.SetLength(5L << 30);
+                }
+                long handle;
+                fixed (char* name = path)
+                {
+                    handle = Helper.MyOpenFile(name);
+                }
+                var file = (void*)handle;
+                Assert.Equal(5L << 30, Helper.MyGetFileSize(file));
+                Helper.MyCloseFile(file);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void AFileThatDoesNotExistGivesMinusOne()
         {
             fixed (char* name = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()))

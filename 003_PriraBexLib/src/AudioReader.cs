@@ -87,7 +87,10 @@ namespace PriraBexLib
         }
         public static unsafe Int64 MyGetFileSize(void* file)
         {
-            return Module1.GetFileSize(file, 0L);
+            // GetFileSize returns the low 32 bits and writes the high 32 bits through the pointer.
+            uint high = 0;
+            uint low = (uint)Module1.GetFileSize(file, (long)&high);
+            return (long)high << 32 | low;
         }
         public static unsafe void MyCloseFile(void* file)
         {
