@@ -14,8 +14,8 @@ namespace Monster
         public static string StyleName = "Default";
 
         /// <summary>
-        /// Keyed by the name as passed in, null results included. A failed lookup is never retried,
-        /// and entries cached before a StyleName change keep their old theme.
+        /// Keyed by the theme and the name as passed in, null results included. A failed lookup is
+        /// never retried.
         /// </summary>
         static Dictionary<string, object> Histories = new Dictionary<string, object>();
         public static object Find(string path)
@@ -23,10 +23,10 @@ namespace Monster
             if (string.IsNullOrEmpty(path))
                 return null;
 
-            if (Histories.ContainsKey(path))
-                return Histories[path];
+            var ori = StyleName + "/" + path;
+            if (Histories.ContainsKey(ori))
+                return Histories[ori];
 
-            var ori = path;
             try
             {
                 System.Windows.Resources.StreamResourceInfo resInfo = null;
@@ -43,7 +43,14 @@ namespace Monster
                         path = path.Replace(".", "/");
                     }
                     path += extension;
-                    resInfo = Application.GetResourceStream(new Uri("pack://application:,,,/Monster.UI;component/Styles/" + StyleName + "/" + path));
+                    // A missing resource throws, which leaves resInfo null for the Default fallback.
+                    try
+                    {
+                        resInfo = Application.GetResourceStream(new Uri("pack://application:,,,/Monster.UI;component/Styles/" + StyleName + "/" + path));
+                    }
+                    catch (System.IO.IOException)
+                    {
+                    }
                     if (resInfo == null && StyleName != "Default")
                         resInfo = Application.GetResourceStream(new Uri("pack://application:,,,/Monster.UI;component/Styles/Default/" + path));
 
@@ -67,7 +74,14 @@ namespace Monster
                 {
                     path = path.Replace(".", "/");
                 }
-                var res = Application.LoadComponent(new Uri("/Monster.UI;component/Styles/" + StyleName + "/" + path + ".xaml", UriKind.Relative));
+                object res = null;
+                try
+                {
+                    res = Application.LoadComponent(new Uri("/Monster.UI;component/Styles/" + StyleName + "/" + path + ".xaml", UriKind.Relative));
+                }
+                catch (System.IO.IOException)
+                {
+                }
                 if (res == null && StyleName != "Default")
                     res = Application.LoadComponent(new Uri("/Monster.UI;component/Styles/Default/" + path + ".xaml", UriKind.Relative));
 
