@@ -692,11 +692,12 @@ namespace Monster {
     	/// </summary>
     	protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		    {
+		    	// Closing handlers run first, so a close they cancel leaves the owner alone.
+		    	base.OnClosing(e);
 		    	if (!e.Cancel && Owner!=null) {
 		    		//关闭后激活父窗口
 		    		Owner.Activate();
 		    	}
-		    	base.OnClosing(e);
 		    }
 		    
 		    #endregion
@@ -838,6 +839,7 @@ namespace Monster {
     	
     	
     	List<FrameworkElement> _headerChildren = new List<FrameworkElement>();
+    	bool _headerCaptured = false;
     	
     	public DataBindGrid()
     	{
@@ -854,18 +856,18 @@ namespace Monster {
     		this.Dispatcher.Invoke(() =>{
     		                       	if (e.Action== System.Collections.Specialized.NotifyCollectionChangedAction.Remove) {
     		                       		foreach (var itm in e.OldItems) {
-    		                       			// The item must already be in the dictionary; the
-    		                       			// indexer throws for an item that was never bound. The
-    		                       			// entry is dropped before removeRow so that the
-    		                       			// renumbering below skips it.
-    		                       			var rowIndex = _dataContextDict[itm];
+    		                       			// An item that was never bound (no ItemTemplate) has no
+    		                       			// row and is skipped. The entry is dropped before
+    		                       			// removeRow so that the renumbering below skips it.
+    		                       			int rowIndex;
+    		                       			if (!_dataContextDict.TryGetValue(itm, out rowIndex)) continue;
     		                       			int temp;
     		                       			_dataContextDict.TryRemove(itm, out temp);
     		                       			removeRow(rowIndex);
     		                       		}
     		                       	} else if (e.Action== System.Collections.Specialized.NotifyCollectionChangedAction.Reset) {
     		                       		Bind();
-    		                       	} else if (e.Action== System.Collections.Specialized.NotifyCollectionChangedAction.Add) {
+    		                       	} else if (e.Action== System.Collections.Specialized.NotifyCollectionChangedAction.Add && ItemTemplate != null) {
     		                       		// When header children exist they hold grid row 0, so a
     		                       		// list index maps to grid row index + 1. For example, an
     		                       		// item added at list index 2 lands in grid row 3. Only one
@@ -993,7 +995,8 @@ namespace Monster {
     	{
     		// The header is captured only once. After that, controls added by binding are never
     		// mistaken for header controls.
-    		if (_headerChildren.Count==0) {
+    		if (!_headerCaptured) {
+    			_headerCaptured = true;
     			foreach (FrameworkElement child in this.Children) {
     				_headerChildren.Add(child);
     			}
@@ -1038,6 +1041,10 @@ namespace Monster {
     			}
     			createRowControls(data,rowIndex);
     			rowIndex++;
+    		}
+    		// Rows left over from a longer list are dropped.
+    		while (RowDefinitions.Count > rowIndex) {
+    			RowDefinitions.RemoveAt(rowIndex);
     		}
     		
     	}
