@@ -18,8 +18,17 @@ namespace Monster.Controllers.UserControls
 
         private void MixerTrack_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            // Handlers are added on every context change and never removed, so each new context
-            // adds another set of handlers.
+            // The old context's handlers are removed before the new context's are added.
+            if (e.OldValue is IModel old)
+            {
+                this.Loaded -= old.ControlLoaded;
+                this.DragEnter -= old.DragEnter;
+                this.Drop -= old.Drop;
+                this.MouseDown -= old.MouseDown;
+                this.MouseMove -= old.MouseMove;
+                this.MouseUp -= old.MouseUp;
+                this.MouseWheel -= old.MouseWheel;
+            }
             if (e.NewValue is IModel controller)
             {
                 controller.Control = this;

@@ -15,10 +15,14 @@ namespace Monster.Controllers.UserControls
 
         private void MixerTrack_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
+            // The old context's handler is removed, so only the current model gets the wheel.
+            if (e.OldValue is IModel old)
+            {
+                this.MouseWheel -= old.MouseWheel;
+            }
             if (e.NewValue is IModel controller)
             {
                 controller.Control = this;
-                // Added again on each new context and never removed.
                 this.MouseWheel += controller.MouseWheel;
             }
         }
