@@ -48,8 +48,8 @@ namespace Monster
         }
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            // ToArray copies the whole stream, whatever its Position.
-            return (destinationType == typeof(string)) ? System.Convert.ToBase64String(((EmbeddedBitmapData)value).Stream.ToArray()) : base.ConvertTo(context, culture, value, destinationType);
+            // ToArray copies the whole stream, whatever its Position; a null Stream gives "".
+            return (destinationType == typeof(string)) ? System.Convert.ToBase64String(((EmbeddedBitmapData)value).Stream?.ToArray() ?? new byte[0]) : base.ConvertTo(context, culture, value, destinationType);
         }
     }
 }

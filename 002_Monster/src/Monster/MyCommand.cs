@@ -83,11 +83,12 @@ namespace Monster
         }
 
         /// <summary>
-        /// After this, CanExecute returns false and the action delegate does nothing, so late calls
-        /// do not throw.
+        /// After this, CanExecute returns false, the routed handler is dropped and the action
+        /// delegate does nothing, so late calls do not throw.
         /// </summary>
         public void Destroy()
         {
+            _routedEventHandler = null;
             canExecute = _ => false;
             execute = _ => { return; };
         }

@@ -98,8 +98,8 @@ namespace Monster
             }
 
             /// <summary>
-            /// Truncates toward zero, but any nonzero value that would truncate to 0 becomes 1, so
-            /// -0.5 also gives 1.
+            /// Truncates toward zero, but any nonzero value that would truncate to 0 becomes 1 or,
+            /// when negative, -1.
             /// </summary>
             private int getIntValue(double v)
             {
@@ -110,7 +110,7 @@ namespace Monster
                 var i = (int)v;
                 if (i == 0)
                 {
-                    return 1;
+                    return v > 0 ? 1 : -1;
                 }
 
                 return i;

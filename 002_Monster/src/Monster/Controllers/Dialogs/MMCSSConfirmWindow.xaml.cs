@@ -29,7 +29,7 @@ namespace Monster.Controllers.Dialogs
         /// </summary>
         public static bool IsRunning()
         {
-            Process p = System.Diagnostics.Process.Start(new ProcessStartInfo("sc.exe", $"query MMCSS")
+            using Process p = System.Diagnostics.Process.Start(new ProcessStartInfo("sc.exe", $"query MMCSS")
             {
                 CreateNoWindow = true,
                 UseShellExecute = false,
@@ -94,14 +94,14 @@ namespace Monster.Controllers.Dialogs
         /// </summary>
         public static void StartMMCSS()
         {
-            Process p1 = System.Diagnostics.Process.Start(new ProcessStartInfo("sc.exe", $"config MMCSS start= auto")
+            using Process p1 = System.Diagnostics.Process.Start(new ProcessStartInfo("sc.exe", $"config MMCSS start= auto")
             {
                 CreateNoWindow = true,
                 UseShellExecute = false,
             });
             p1.WaitForExit(2000);
 
-            Process p2 = System.Diagnostics.Process.Start(new ProcessStartInfo("Net.exe", $"start MMCSS")
+            using Process p2 = System.Diagnostics.Process.Start(new ProcessStartInfo("Net.exe", $"start MMCSS")
             {
                 CreateNoWindow = true,
                 UseShellExecute = false,
@@ -150,7 +150,7 @@ namespace Monster.Controllers.Dialogs
         /// </summary>
         private bool checkstate()
         {
-            Process p = System.Diagnostics.Process.Start(new ProcessStartInfo("sc.exe", $"query MMCSS")
+            using Process p = System.Diagnostics.Process.Start(new ProcessStartInfo("sc.exe", $"query MMCSS")
             {
                 CreateNoWindow = true,
                 UseShellExecute = false,
@@ -239,12 +239,12 @@ namespace Monster.Controllers.Dialogs
                 {
                     // Both commands start without being awaited; the fixed 2 second sleep is the
                     // only wait before reporting completion.
-                    Process p1 = System.Diagnostics.Process.Start(new ProcessStartInfo("sc.exe", $"config MMCSS start= disabled")
+                    using Process p1 = System.Diagnostics.Process.Start(new ProcessStartInfo("sc.exe", $"config MMCSS start= disabled")
                     {
                         CreateNoWindow = true,
                         UseShellExecute = false,
                     });
-                    Process p2 = System.Diagnostics.Process.Start(new ProcessStartInfo("Net.exe", $"stop MMCSS")
+                    using Process p2 = System.Diagnostics.Process.Start(new ProcessStartInfo("Net.exe", $"stop MMCSS")
                     {
                         CreateNoWindow = true,
                         UseShellExecute = false,
