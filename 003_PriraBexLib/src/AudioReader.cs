@@ -1,4 +1,3 @@
-using PriraBexLib;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -29,9 +28,9 @@ namespace PriraBexLib
         #region "自动生成"
 
         #region "Dispose"
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 __Dtor();
                 return;

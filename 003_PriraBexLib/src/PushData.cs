@@ -38,9 +38,9 @@ namespace PriraBexLib
         /// <summary>
         /// Only the disposing path frees native memory; a false argument does nothing.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 __Dtor();
                 return;
@@ -51,8 +51,8 @@ namespace PriraBexLib
         {
             // The two channel buffers are released here and nowhere else shown, so Dispose must
             // run once; a second call would delete them again.
-            Module1.Delete((void*)_BigBufferLeft);
-            Module1.Delete((void*)_BigBufferRight);
+            Module1.Delete(_BigBufferLeft);
+            Module1.Delete(_BigBufferRight);
             // Keeps this object reachable until both native frees have finished.
             GC.KeepAlive(this);
         }

@@ -13,11 +13,10 @@ namespace PriraBexLib
         {
             // The context is stored before options are applied, so Dispose can reach it even if
             // setup fails.
-            SwrContext* _swrCtx_5filter = Module1.swr_alloc();
-            _swrCtx = _swrCtx_5filter;
+            _swrCtx = Module1.swr_alloc();
             // Layouts and formats are passed as their numeric values, so these enums must match
             // the native layout and sample format codes.
-            Module1.swr_alloc_set_opts(_swrCtx_5filter, (Int64)dstLayout, (AVSampleFormat)(int)(Int64)dstFormat, dstSampleRate, (Int64)sourceLayout, (AVSampleFormat)(int)(Int64)sourceFormat, sourceSampleRate, 0, null);
+            Module1.swr_alloc_set_opts(_swrCtx, (Int64)dstLayout, (AVSampleFormat)dstFormat, dstSampleRate, (Int64)sourceLayout, (AVSampleFormat)sourceFormat, sourceSampleRate, 0, null);
             // The result of initialisation is not checked; Convert on a failed context returns the
             // native error code.
             Module1.swr_init(_swrCtx);
@@ -30,17 +29,24 @@ namespace PriraBexLib
         /// </summary>
         public int Convert(byte** @out, int out_sample_count, byte** @in, int in_sample_count)
         {
-            int _tmpReturnValue;
-
-            _tmpReturnValue = Module1.swr_convert(_swrCtx, (byte**)@out, out_sample_count, (byte**)@in, in_sample_count);
+            int result = Module1.swr_convert(_swrCtx, @out, out_sample_count, @in, in_sample_count);
             GC.KeepAlive(this);
-            return _tmpReturnValue;
+            return result;
+        }
+
+        private void __Dtor()
+        {
+            fixed (SwrContext** swrCtx = &_swrCtx)
+            {
+                Module1.swr_free(swrCtx);
+            }
+            GC.KeepAlive(this);
         }
 
         #region "Dispose"
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 __Dtor();
                 return;
