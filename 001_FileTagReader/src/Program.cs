@@ -17,12 +17,12 @@ namespace FileTagReader {
                 Shell32.FolderItem SH_ITEM = SH_FOLDER.ParseName(Path.GetFileName(path));
 
                 string fileAuthor = SH_FOLDER.GetDetailsOf(SH_ITEM, 13);
-                string title = SH_FOLDER.GetDetailsOf(SH_ITEM, 14);
+                string album = SH_FOLDER.GetDetailsOf(SH_ITEM, 14);
 
-                // Column 21 prints first, ahead of author and title.
+                // Column 21, the title, prints first, ahead of author and album.
                 Console.WriteLine(SH_FOLDER.GetDetailsOf(SH_ITEM, 21));
                 Console.WriteLine(fileAuthor);
-                Console.WriteLine(title);
+                Console.WriteLine(album);
             } catch (Exception e) {
                 Console.WriteLine("err:" + e.Message);
             }
