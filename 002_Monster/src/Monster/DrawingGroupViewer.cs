@@ -55,7 +55,7 @@ namespace Monster
                 if (res is DrawingGroup)
                 {
                     result = new DrawingBrush();
-                    ((DrawingBrush)(Brush)result).Drawing = (DrawingGroup)res;
+                    ((DrawingBrush)result).Drawing = (DrawingGroup)res;
                 }
                 else if (res is DrawingBrush)
                     result = (DrawingBrush)res;

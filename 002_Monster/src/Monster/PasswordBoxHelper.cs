@@ -75,7 +75,7 @@ namespace Monster
             passwordBox.GotFocus -= BaseTextBox_GotFocus;
             passwordBox.LostFocus -= BaseTextBox_LostFocus;
 
-            if (!(bool)GetIsUpdating(passwordBox))
+            if (!GetIsUpdating(passwordBox))
             {
                 passwordBox.Password = (string)e.NewValue;
             }

@@ -69,7 +69,7 @@ namespace Monster
                 }
                 t = GetChildByName<T>(childObj, elementName);
                 if (t != null)
-                    return t as T;
+                    return t;
             }
             return null;
         }

@@ -13,7 +13,6 @@ namespace Monster.Controllers
             Title = title;
             this.SetStyleAndDataContext("input_box", caption);
             WindowStartupLocation = WindowStartupLocation.CenterScreen;
-            WindowStartupLocation = WindowStartupLocation.CenterScreen;
         }
     }
 }
