@@ -23,9 +23,9 @@ namespace Monster
             if (string.IsNullOrEmpty(path))
                 return null;
 
-            var ori = StyleName + "/" + path;
-            if (Histories.ContainsKey(ori))
-                return Histories[ori];
+            var key = StyleName + "/" + path;
+            if (Histories.ContainsKey(key))
+                return Histories[key];
 
             try
             {
@@ -56,7 +56,7 @@ namespace Monster
 
                     if (resInfo == null)
                     {
-                        Histories.Add(ori, null);
+                        Histories.Add(key, null);
                         return null;
                     }
 
@@ -66,7 +66,7 @@ namespace Monster
                     img.BeginInit();
                     img.StreamSource = resInfo.Stream;
                     img.EndInit();
-                    Histories.Add(ori, img);
+                    Histories.Add(key, img);
                     return img;
                 }
                 // "Buttons.Main" loads Styles/<theme>/Buttons/Main.xaml.
@@ -85,7 +85,7 @@ namespace Monster
                 if (res == null && StyleName != "Default")
                     res = Application.LoadComponent(new Uri("/Monster.UI;component/Styles/Default/" + path + ".xaml", UriKind.Relative));
 
-                Histories.Add(ori, res);
+                Histories.Add(key, res);
                 // Every caller gets this same cached instance, so removing its UIModel DataContext
                 // setter affects all of them. Only the first such setter is removed.
                 if (res is Style)
@@ -107,7 +107,7 @@ namespace Monster
             catch (Exception)
             {                
                 // Any exception also caches null for this name.
-                Histories.Add(ori, null);
+                Histories.Add(key, null);
                 return null;
             }
         }

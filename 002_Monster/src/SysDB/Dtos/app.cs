@@ -861,8 +861,7 @@ namespace Monster {
     		                       			// removeRow so that the renumbering below skips it.
     		                       			int rowIndex;
     		                       			if (!_dataContextDict.TryGetValue(itm, out rowIndex)) continue;
-    		                       			int temp;
-    		                       			_dataContextDict.TryRemove(itm, out temp);
+    		                       			_dataContextDict.TryRemove(itm, out _);
     		                       			removeRow(rowIndex);
     		                       		}
     		                       	} else if (e.Action== System.Collections.Specialized.NotifyCollectionChangedAction.Reset) {
@@ -939,12 +938,12 @@ namespace Monster {
     			// Entries equal to rowIndex are included because the removed item's entry has
     			// already been dropped, so any entry at that index belongs to the next row.
     			if (kv.Value>=rowIndex) {
-    				int obj = kv.Value-1;
-    				_dataContextDict[kv.Key]= obj;
+    				int value = kv.Value-1;
+    				_dataContextDict[kv.Key]= value;
     				for (int i = 0;i<this.Children.Count; i++) {
     					var item = (FrameworkElement)this.Children[i];
     					if (item.DataContext ==kv.Key) {
-    						item.SetValue(Grid.RowProperty, obj);
+    						item.SetValue(Grid.RowProperty, value);
     					}
     				}
     			}

@@ -9,10 +9,10 @@ namespace Monster.Controllers.UserControls
     {
         public AutoFocusTextBox() : base()
         {
-            IsVisibleChanged += AutoSelectTextBox_IsVisibleChanged;
+            IsVisibleChanged += AutoFocusTextBox_IsVisibleChanged;
         }
 
-        private void AutoSelectTextBox_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
+        private void AutoFocusTextBox_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             if(IsVisible)
             {

@@ -36,7 +36,7 @@ namespace Monster.Controllers.UserControls
         {
             // The cast throws if the property is attached to an element that is not
             // MixerTrackVolumeColor.
-            MixerTrackVolumeColor win = (MixerTrackVolumeColor)d;
+            MixerTrackVolumeColor ctrl = (MixerTrackVolumeColor)d;
         }
     }
 }

@@ -35,11 +35,11 @@ namespace Monster.Controllers.UserControls
         /// </summary>
         static void PercentChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            Progress win = (Progress)d;
+            Progress ctrl = (Progress)d;
             // A negative star GridLength throws, so Percent above 100 or below 0 fails on one of
             // these lines.
-            win.Width1 = new System.Windows.GridLength((double)e.NewValue, System.Windows.GridUnitType.Star);
-            win.Width2 = new System.Windows.GridLength(100 - (double)e.NewValue, System.Windows.GridUnitType.Star);
+            ctrl.Width1 = new System.Windows.GridLength((double)e.NewValue, System.Windows.GridUnitType.Star);
+            ctrl.Width2 = new System.Windows.GridLength(100 - (double)e.NewValue, System.Windows.GridUnitType.Star);
         }
 
         /// <summary>

@@ -9,11 +9,11 @@ namespace Monster.Controllers.UserControls
     {
         public SelectedWsTrackPanel()
         {
-            this.DataContextChanged += MixerTrack_DataContextChanged;
+            this.DataContextChanged += SelectedWsTrackPanel_DataContextChanged;
             this.SetStyleAndDataContext("selected_ws_track_panel");
         }
 
-        private void MixerTrack_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        private void SelectedWsTrackPanel_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             // The old context's handler is removed, so only the current model gets the wheel.
             if (e.OldValue is IModel old)

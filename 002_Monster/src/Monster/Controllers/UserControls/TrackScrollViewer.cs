@@ -82,8 +82,8 @@ namespace Monster.Controllers.UserControls
         /// </summary>
         static void VerticalScrollOffsetChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            TrackScrollViewer pWSTrackScrollViewer = (TrackScrollViewer)d;
-            pWSTrackScrollViewer.ScrollToVerticalOffset((double)e.NewValue);
+            TrackScrollViewer ctrl = (TrackScrollViewer)d;
+            ctrl.ScrollToVerticalOffset((double)e.NewValue);
         }
 
         /// <summary>
